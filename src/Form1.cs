@@ -27,6 +27,11 @@ namespace PicTrans
 
         private void Form1_Load(object sender, EventArgs e)
         {
+            wiaDevManager=new WIA.DeviceManager();
+            wiaDevManager.RegisterEvent(WIA.EventID.wiaEventDeviceConnected, WIA.Miscellaneous.wiaAnyDeviceID);
+            wiaDevManager.RegisterEvent(WIA.EventID.wiaEventDeviceDisconnected, WIA.Miscellaneous.wiaAnyDeviceID);
+            wiaDevManager.OnEvent+=new WIA._IDeviceManagerEvents_OnEventEventHandler(devManager_OnEvent);
+
             Log(DateTime.Now.ToString() + " Picture Transfer Program started\r\n");
         }
 
@@ -363,7 +368,7 @@ namespace PicTrans
                         File.SetLastWriteTime(path, dt);
 
                         //free object
-                        if(picture!=null)
+                        if(picture!=null && Marshal.IsComObject(picture))
                         {
                             Marshal.ReleaseComObject(picture);
                         }
@@ -382,7 +387,7 @@ namespace PicTrans
             finally
             {
                 //free object
-                if(picture!=null)
+                if(picture!=null && Marshal.IsComObject(picture))
                 {
                     Marshal.ReleaseComObject(picture);
                 }

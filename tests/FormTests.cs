@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -38,11 +39,152 @@ namespace PicTrans.Tests
             return condition();
         }
 
+        static String NewFolder()
+        {
+            return Path.Combine(Path.GetTempPath(), "PicTrans"+Guid.NewGuid().ToString("N"));
+        }
+
+        /// <summary>
+        /// Starts the program with the WIA stand-in's camera at this folder, storing into store.
+        /// </summary>
+        static Form1 StartWithCamera(String camera, String store, String format)
+        {
+            Environment.SetEnvironmentVariable("WIA_CAMERA", camera);
+            Form1 form=Start();
+            Find<TextBox>(form, "toFolder").Text=store;
+            Find<RadioButton>(form, format).Checked=true;
+            return form;
+        }
+
+        /// <summary>
+        /// Plugs the camera in: its folder appears holding these files, the JPEGs with an EXIF date.
+        /// </summary>
+        static void PlugIn(String camera, params String[] files)
+        {
+            Directory.CreateDirectory(camera+".new");
+            foreach(String file in files)
+            {
+                if(file.EndsWith(".JPG"))
+                {
+                    File.Copy("exif.jpg", Path.Combine(camera+".new", file));
+                }
+                else
+                {
+                    File.WriteAllBytes(Path.Combine(camera+".new", file), new byte[] {1, 2, 3});
+                }
+            }
+            Directory.Move(camera+".new", camera);
+        }
+
+        static String[] FileNames(String folder)
+        {
+            return Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray();
+        }
+
         [Fact]
         public void StartLogsStarted()
         {
             Form1 form=Start();
             Assert.Contains("Picture Transfer Program started", Find<TextBox>(form, "textLogging").Text);
+            form.Close();
+        }
+
+        [Fact]
+        public void CameraConnectedCopiesEveryItem()
+        {
+            DateTime start=DateTime.Now;
+            String camera=NewFolder(), store=NewFolder(), prefix=start.ToString("yyMM");
+            Directory.CreateDirectory(store);
+            Form1 form=StartWithCamera(camera, store, "formatYYMM9999");
+            Find<TextBox>(form, "rawExtension").Text="nef";
+
+            PlugIn(camera, "DSC_0001.JPG", "DSC_0002.JPG", "DSC_0002.NEF", "MOV_0003.AVI");
+
+            String avi=Path.Combine(store, prefix+"0003.AVI");
+            Assert.True(WaitFor(() => File.Exists(avi)));
+            Assert.Equal(new[] {prefix+"0001.JPG", prefix+"0002.JPG", prefix+"0002.nef", prefix+"0003.AVI"}, FileNames(store));
+            DateTime taken=new DateTime(2021, 5, 6, 7, 8, 9);
+            Assert.Equal(taken, File.GetLastWriteTime(Path.Combine(store, prefix+"0001.JPG")));
+            Assert.Equal(taken, File.GetCreationTime(Path.Combine(store, prefix+"0002.JPG")));
+            Assert.True(File.GetLastWriteTime(avi)>start.AddSeconds(-2));
+            Assert.Contains("Saving 0000\\Root\\DSC_0001.jpg as "+store+"\\"+prefix+"0001.JPG", Find<TextBox>(form, "textLogging").Text);
+            form.Close();
+        }
+
+        [Theory]
+        [InlineData("formatYYMM9999", 4)]
+        [InlineData("formatYYMMDD99", 2)]
+        [InlineData("formatYYDDD999", 3)]
+        public void NumberingContinuesPastTheHighestInTheFolder(String format, int digits)
+        {
+            DateTime now=DateTime.Now;
+            String prefix=digits==4 ? now.ToString("yyMM") : digits==2 ? now.ToString("yyMMdd") : now.ToString("yy")+now.DayOfYear.ToString("000");
+            String camera=NewFolder(), store=NewFolder();
+            Directory.CreateDirectory(store);
+            File.WriteAllText(Path.Combine(store, prefix+"7".PadLeft(digits, '0')+".JPG"), "");
+            File.WriteAllText(Path.Combine(store, prefix+"3".PadLeft(digits, '0')+".JPG"), "");
+            Form1 form=StartWithCamera(camera, store, format);
+
+            PlugIn(camera, "DSC_0001.JPG");
+
+            Assert.True(WaitFor(() => File.Exists(Path.Combine(store, prefix+"8".PadLeft(digits, '0')+".JPG"))));
+            form.Close();
+        }
+
+        [Fact]
+        public void FormatNoneKeepsTheCameraNames()
+        {
+            String camera=NewFolder(), store=NewFolder();
+            Directory.CreateDirectory(store);
+            Form1 form=StartWithCamera(camera, store, "formatNone");
+            // With the RAW extension box empty a RAW file gets no extension.
+            Find<TextBox>(form, "rawExtension").Text="";
+
+            PlugIn(camera, "DSC_0001.JPG", "DSC_0001.NEF");
+
+            Assert.True(WaitFor(() => File.Exists(Path.Combine(store, "DSC_0001"))));
+            Assert.Equal(new[] {"DSC_0001", "DSC_0001.JPG"}, FileNames(store));
+            form.Close();
+        }
+
+        [Fact]
+        public void FaultIsShownAndItsExceptionOnlyLoggedToFile()
+        {
+            String camera=NewFolder(), store=NewFolder(), logFile=NewFolder()+".log";
+            Form1 form=StartWithCamera(camera, store, "formatNone");
+            Find<Label>(form, "logFileName").Text=logFile;
+            Find<CheckBox>(form, "logToFile").Checked=true;
+            TextBox log=Find<TextBox>(form, "textLogging");
+
+            PlugIn(camera, "DSC_0001.JPG");
+
+            Assert.True(WaitFor(() => log.Text.Contains("Something went wrong transferring 0000\\Root\\DSC_0001.jpg")));
+            Assert.False(Directory.Exists(store));
+            Assert.DoesNotContain("DirectoryNotFoundException", log.Text);
+            Assert.Contains("DirectoryNotFoundException", File.ReadAllText(logFile));
+            form.Close();
+        }
+
+        [Fact]
+        public void CameraDisconnectedIsLoggedAndClearsTheLogWhenTicked()
+        {
+            String camera=NewFolder(), store=NewFolder();
+            Directory.CreateDirectory(store);
+            Form1 form=StartWithCamera(camera, store, "formatNone");
+            Find<CheckBox>(form, "autoClear").Checked=false;
+            TextBox log=Find<TextBox>(form, "textLogging");
+
+            PlugIn(camera);
+            Assert.True(WaitFor(() => log.Text.Contains("Digital Still Camera Connected")));
+            Directory.Delete(camera);
+            Assert.True(WaitFor(() => log.Text.Contains("Digital Still Camera Disconnected")));
+
+            // The device is forgotten, so the next connect is logged again.
+            Find<CheckBox>(form, "autoClear").Checked=true;
+            PlugIn(camera);
+            Assert.True(WaitFor(() => log.Text.Split('\n').Count(l => l.Contains("Connected"))==2));
+            Directory.Delete(camera);
+            Assert.True(WaitFor(() => log.Text==""));
             form.Close();
         }
     }
