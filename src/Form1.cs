@@ -32,6 +32,16 @@ namespace PicTrans
             wiaDevManager.RegisterEvent(WIA.EventID.wiaEventDeviceDisconnected, WIA.Miscellaneous.wiaAnyDeviceID);
             wiaDevManager.OnEvent+=new WIA._IDeviceManagerEvents_OnEventEventHandler(devManager_OnEvent);
 
+            this.toFolder.Text=Properties.Settings.Default.Path;
+            this.autoClear.Checked=Properties.Settings.Default.AutoClear;
+            this.logToFile.Checked=Properties.Settings.Default.LogToFile;
+            this.logFileName.Text=Properties.Settings.Default.LogFilename;
+            this.rawExtension.Text=Properties.Settings.Default.RawExtension;
+            this.formatNone.Checked=Properties.Settings.Default.FormatNone;
+            this.formatYYMM9999.Checked=Properties.Settings.Default.FormatYYMM9999;
+            this.formatYYMMDD99.Checked=Properties.Settings.Default.FormatYYMMDD99;
+            this.formatYYDDD999.Checked=Properties.Settings.Default.FormatYYDDD999;
+
             Log(DateTime.Now.ToString() + " Picture Transfer Program started\r\n");
         }
 

@@ -90,6 +90,53 @@ namespace PicTrans.Tests
         }
 
         [Fact]
+        public void SettingsComeBackAfterARestart()
+        {
+            String logFile=NewFolder()+".log";
+            Form1 form=Start();
+            Find<TextBox>(form, "toFolder").Text="/tmp/pictures";
+            Find<CheckBox>(form, "autoClear").Checked=true;
+            Find<Label>(form, "logFileName").Text=logFile;
+            Find<CheckBox>(form, "logToFile").Checked=true;
+            Find<TextBox>(form, "rawExtension").Text="cr2";
+            Find<RadioButton>(form, "formatYYMMDD99").Checked=true;
+            form.Close();
+            Assert.Contains("Picture Transfer Program terminated", File.ReadAllText(logFile));
+
+            form=Start();
+            Assert.Equal("/tmp/pictures", Find<TextBox>(form, "toFolder").Text);
+            Assert.True(Find<CheckBox>(form, "autoClear").Checked);
+            Assert.True(Find<CheckBox>(form, "logToFile").Checked);
+            Assert.Equal(logFile, Find<Label>(form, "logFileName").Text);
+            Assert.Equal("cr2", Find<TextBox>(form, "rawExtension").Text);
+            Assert.True(Find<RadioButton>(form, "formatYYMMDD99").Checked);
+            Assert.False(Find<RadioButton>(form, "formatYYMM9999").Checked);
+            Assert.Contains("Picture Transfer Program started", File.ReadAllText(logFile));
+            form.Close();
+        }
+
+        [Fact]
+        public void ClearNowEmptiesTheLog()
+        {
+            Form1 form=Start();
+            Find<Button>(form, "ClearNow").PerformClick();
+            Assert.Equal("", Find<TextBox>(form, "textLogging").Text);
+            form.Close();
+        }
+
+        [Fact]
+        public void LogToFileShowsTheFileNameOnlyWhenTicked()
+        {
+            Form1 form=Start();
+            CheckBox logToFile=Find<CheckBox>(form, "logToFile");
+            logToFile.Checked=true;
+            Assert.True(Find<Label>(form, "logFileName").Visible);
+            logToFile.Checked=false;
+            Assert.False(Find<Label>(form, "logFileName").Visible);
+            form.Close();
+        }
+
+        [Fact]
         public void CameraConnectedCopiesEveryItem()
         {
             DateTime start=DateTime.Now;
