@@ -72,7 +72,7 @@ namespace WIA
             registeredEvents.Add(eventID);
             if(poll==null)
             {
-                context=SynchronizationContext.Current ?? new SynchronizationContext();
+                context=SynchronizationContext.Current;
                 present=CameraPresent;
                 poll=new Timer(Look, null, 1000, 1000);
             }
