@@ -131,11 +131,10 @@ namespace PicTrans
                 int dot=foundFile.Name.IndexOf(".");
                 string fullName=dot>=0 ? foundFile.Name.Substring(0,dot) : foundFile.Name;
                 
-                // The counter is the last `digits` characters of the name before its first dot;
-                // with four digits a stem ending in 0017 gives 17. A stem too short or not numeric
-                // there throws, and the whole transfer stops.
-                int nr=Convert.ToInt32(fullName.Substring(fullName.Length-digits));
-                if(nr>getal)
+                // The counter is all of the name after the prefix, up to its first dot; a counter
+                // grown past `digits` keeps all its digits. A name not numeric there is skipped.
+                int nr;
+                if(Int32.TryParse(fullName.Substring(naamFormaat.Length), out nr) && nr>getal)
                 {
                     getal=nr;
                 }
