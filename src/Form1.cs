@@ -305,7 +305,7 @@ namespace PicTrans
 
                         picture=(ImageFile)wiaDevice.Items[i].Transfer(FormatID.wiaFormatJPEG);
                         
-                        //Als de foto geen metadata bevat wordt het returnen van de DateTime fout
+                        //Als de foto geen metadata bevat wordt de kopieertijd gebruikt
 
                         String extension=picture.FileExtension.ToLower().Trim();
                         
@@ -326,7 +326,7 @@ namespace PicTrans
                         }
                         else
                         {
-                            dt=default(DateTime);
+                            dt=DateTime.Now;
                             foreach(WIA.Property prop in picture.Properties)
                             {
                                 if(prop.Name=="DateTime")
@@ -339,9 +339,12 @@ namespace PicTrans
                                     goodFormatBuilder[4]='-';
                                     goodFormatBuilder[7]='-';
 
-                                    // A value Parse cannot read throws FormatException, which ends
-                                    // the loop and skips all remaining items.
-                                    dt=DateTime.Parse(goodFormatBuilder.ToString());
+                                    // A value TryParse cannot read, such as the 0000:00:00 of a
+                                    // camera whose clock was never set, keeps the copy time.
+                                    if(!DateTime.TryParse(goodFormatBuilder.ToString(), out dt))
+                                    {
+                                        dt=DateTime.Now;
+                                    }
                                     // The first DateTime property wins.
                                     break;
                                 }

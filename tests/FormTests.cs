@@ -145,16 +145,22 @@ namespace PicTrans.Tests
             Form1 form=StartWithCamera(camera, store, "formatYYMM9999");
             Find<TextBox>(form, "rawExtension").Text="nef";
 
+            // The first picture comes from a camera whose clock was never set: its date is 0000:00:00.
+            Directory.CreateDirectory(camera+".new");
+            File.Copy("unset-clock.jpg", Path.Combine(camera+".new", "DSC_0000.JPG"));
             PlugIn(camera, "DSC_0001.JPG", "DSC_0002.JPG", "DSC_0002.NEF", "MOV_0003.AVI");
 
-            String avi=Path.Combine(store, prefix+"0003.AVI");
+            String avi=Path.Combine(store, prefix+"0004.AVI");
             Assert.True(WaitFor(() => File.Exists(avi)));
-            Assert.Equal(new[] {prefix+"0001.JPG", prefix+"0002.JPG", prefix+"0002.nef", prefix+"0003.AVI"}, FileNames(store));
+            Assert.Equal(new[] {prefix+"0001.JPG", prefix+"0002.JPG", prefix+"0003.JPG", prefix+"0003.nef", prefix+"0004.AVI"}, FileNames(store));
             DateTime taken=new DateTime(2021, 5, 6, 7, 8, 9);
-            Assert.Equal(taken, File.GetLastWriteTime(Path.Combine(store, prefix+"0001.JPG")));
-            Assert.Equal(taken, File.GetCreationTime(Path.Combine(store, prefix+"0002.JPG")));
+            Assert.Equal(taken, File.GetLastWriteTime(Path.Combine(store, prefix+"0002.JPG")));
+            Assert.Equal(taken, File.GetCreationTime(Path.Combine(store, prefix+"0003.JPG")));
             Assert.True(File.GetLastWriteTime(avi)>start.AddSeconds(-2));
-            Assert.Contains("Saving 0000\\Root\\DSC_0001.jpg as "+store+"\\"+prefix+"0001.JPG", Find<TextBox>(form, "textLogging").Text);
+            // The unset date and the RAW file, which carries no date here, give the copy time too.
+            Assert.True(File.GetLastWriteTime(Path.Combine(store, prefix+"0001.JPG"))>start.AddSeconds(-2));
+            Assert.True(File.GetLastWriteTime(Path.Combine(store, prefix+"0003.nef"))>start.AddSeconds(-2));
+            Assert.Contains("Saving 0000\\Root\\DSC_0001.jpg as "+store+"\\"+prefix+"0002.JPG", Find<TextBox>(form, "textLogging").Text);
             form.Close();
         }
 
