@@ -341,9 +341,10 @@ namespace PicTrans
 
                                     // A value TryParse cannot read, such as the 0000:00:00 of a
                                     // camera whose clock was never set, keeps the copy time.
-                                    if(!DateTime.TryParse(goodFormatBuilder.ToString(), out dt))
+                                    DateTime taken;
+                                    if(DateTime.TryParse(goodFormatBuilder.ToString(), out taken))
                                     {
-                                        dt=DateTime.Now;
+                                        dt=taken;
                                     }
                                     // The first DateTime property wins.
                                     break;
