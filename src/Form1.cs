@@ -199,7 +199,6 @@ namespace PicTrans
                     // Compare the device Type with the enum DeviceType (by WIA)
                     if(info.Type==WiaDeviceType.CameraDeviceType)
                     {
-                        String deviceID=info.DeviceID;
                         // The first camera-type device is used; further cameras are ignored.
                         wiaDevice=info.Connect();
 

@@ -58,7 +58,7 @@ namespace WIA
                 List<DeviceInfo> infos=new List<DeviceInfo>();
                 if(CameraPresent)
                 {
-                    infos.Add(new DeviceInfo(cameraDeviceID, cameraFolder));
+                    infos.Add(new DeviceInfo(cameraFolder));
                 }
                 return infos;
             }
@@ -98,13 +98,10 @@ namespace WIA
     {
         String folder;
 
-        public DeviceInfo(String deviceID, String folder)
+        public DeviceInfo(String folder)
         {
-            DeviceID=deviceID;
             this.folder=folder;
         }
-
-        public String DeviceID { get; private set; }
 
         public WiaDeviceType Type
         {
